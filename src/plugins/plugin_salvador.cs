@@ -451,7 +451,7 @@ namespace plugins
         /// </summary>
         public static string gsNumeroNota = "";
 
-        private string FormataNumero(string psnumero)
+        private static string FormataNumero(string psnumero)
         {
             if (psnumero.Length > 9)
             {
@@ -889,7 +889,7 @@ namespace plugins
             // of the condition in MontaCompNfse.
             if (!Funcoes.FunGenericas.CarregaParamNumeroNotaPrefeitura(orig.Prestador.CpfCnpj.Item))
             {
-                dest.NumeroNfse =  Funcoes.FunGenericas.retornaNumeroNfse(orig.Faixa.NumeroNfseInicial);
+                dest.NumeroNfse =  FormataNumero(orig.Faixa.NumeroNfseInicial);
             }
             else
                 dest.NumeroNfse = orig.Faixa.NumeroNfseInicial;
@@ -1638,11 +1638,11 @@ namespace plugins
                     // ListaNfse.
                     if (operacao.Equals("ConsultarNfseRpsResposta"))
                     {
-                        respostaConvertida = Funcoes.FunGenericas.MontaCompNfse(resp, cnpjPrestador);
+                        respostaConvertida = MontaCompNfse(resp, cnpjPrestador);
                     }
                     else
                     {
-                        respostaConvertida = "<ListaNfse>" + Funcoes.FunGenericas.MontaCompNfse(resp, cnpjPrestador) + "</ListaNfse>";
+                        respostaConvertida = "<ListaNfse>" + MontaCompNfse(resp, cnpjPrestador) + "</ListaNfse>";
                     }
                     return "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + "<" + operacao + " xmlns=\"http://www.abrasf.org.br/nfse.xsd\">" + respostaConvertida + "</" + operacao + ">";
 
@@ -1779,11 +1779,11 @@ namespace plugins
             string lsNumeroNota = "";
 
             // A per-CNPJ parameter decides whether the number from the city goes through
-            // retornaNumeroNfse before it is used. This is the same switch the faixa query applies
+            // FormataNumero before it is used. This is the same switch the faixa query applies
             // in ConverteConsultarNfseEnvio.
             if (Funcoes.FunGenericas.CarregaParamNumeroNotaPrefeitura(cnpj))
             {
-                lsNumeroNota = Funcoes.FunGenericas.retornaNumeroNfse(resultNumeroNota[0].InnerText);
+                lsNumeroNota = FormataNumero(resultNumeroNota[0].InnerText);
             }
             else
                 lsNumeroNota = resultNumeroNota[0].InnerText;
