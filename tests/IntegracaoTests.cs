@@ -177,6 +177,22 @@ namespace tests
         }
 
         [Fact]
+        public void EnviarLoteRpsSincronoConsultaOLoteEnviado()
+        {
+            string resposta = null;
+            plugin.BeltaroEnviarLoteRpsSincrono(Lote(), fixture.Url, fixture.Certificado, 3, 1, ref resposta);
+            XmlDocument processado = Xml(resposta);
+            Assert.Equal("ConsultarLoteRpsResposta", processado.DocumentElement.LocalName);
+            Assert.Equal("4", Texto(processado, "Situacao"));
+            Assert.Equal("1", Texto(processado.GetElementsByTagName("IdentificacaoRps", "*")[0], "Numero"));
+
+            plugin.BeltaroEnviarLoteRpsSincrono(Lote(), fixture.Url, null, 3, 1, ref resposta);
+            XmlDocument recusado = Xml(resposta);
+            Assert.Equal("ConsultarLoteRpsResposta", recusado.DocumentElement.LocalName);
+            Assert.Equal("E01", Texto(recusado, "Codigo"));
+        }
+
+        [Fact]
         public void EnvioConverteValoresParaOFormatoDaPrefeitura()
         {
             Enviar(Lote(), fixture.Certificado);

@@ -237,6 +237,7 @@ namespace plugins
                 bool oLoteFoiProcessado = false;
                 for (int i = 0; i < tentativas; i++)
                 {
+                    BeltaroConsultarLoteRps(envios, url, certificado, ref resposta);
                     if (resposta.Contains("<Situacao>"))
                     {
                         oLoteFoiProcessado = true;
