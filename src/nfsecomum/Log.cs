@@ -8,7 +8,7 @@ namespace nfsecomum
     /// </summary>
     public static class Log
     {
-        public static readonly string Arquivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "integrador.log");
+        private static readonly string Arquivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "integrador.log");
 
         private static readonly object trava = new object();
 
