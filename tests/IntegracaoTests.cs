@@ -138,20 +138,20 @@ namespace tests
         }
 
         [Fact]
-        public void ConsultarNfseRpsEConsultarNfseAchamANotaEGuardamOXmlDaPrefeitura()
+        public void ConsultarNfseRpsDevolveACompNfseEGuardaOXmlDaPrefeitura()
         {
             string protocolo = Texto(Xml(Enviar(Lote(), fixture.Certificado)), "Protocolo");
             string numeroDoPrimeiro = Texto(ConsultarLote(protocolo), "Numero");
 
-            BeltaroConsultarNfseRpsEnvio porRps = new BeltaroConsultarNfseRpsEnvio();
-            porRps.ConsultarNfseRpsEnvio = new nfsetipos.ConsultarNfseRpsEnvio();
-            porRps.ConsultarNfseRpsEnvio.Prestador = Prestador();
-            porRps.ConsultarNfseRpsEnvio.IdentificacaoRps = new nfsetipos.tcIdentificacaoRps();
-            porRps.ConsultarNfseRpsEnvio.IdentificacaoRps.Numero = "2";
-            porRps.ConsultarNfseRpsEnvio.IdentificacaoRps.Serie = "A";
-            porRps.ConsultarNfseRpsEnvio.IdentificacaoRps.Tipo = 1;
+            BeltaroConsultarNfseRpsEnvio envio = new BeltaroConsultarNfseRpsEnvio();
+            envio.ConsultarNfseRpsEnvio = new nfsetipos.ConsultarNfseRpsEnvio();
+            envio.ConsultarNfseRpsEnvio.Prestador = Prestador();
+            envio.ConsultarNfseRpsEnvio.IdentificacaoRps = new nfsetipos.tcIdentificacaoRps();
+            envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Numero = "2";
+            envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Serie = "A";
+            envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Tipo = 1;
             string resposta = null;
-            plugin.BeltaroConsultarNfseRps(porRps, fixture.Url, fixture.Certificado, ref resposta);
+            plugin.BeltaroConsultarNfseRps(envio, fixture.Url, fixture.Certificado, ref resposta);
 
             XmlDocument rps = Xml(resposta);
             Assert.Equal("CompNfse", rps.DocumentElement.FirstChild.LocalName);
@@ -162,18 +162,27 @@ namespace tests
             string salvo = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlPrefeitura", Cnpj, numero + ".xml"));
             Assert.Contains("http://www.abrasf.org.br/ABRASF/arquivos/nfse.xsd", salvo);
             Assert.Contains("<Numero>" + numero + "</Numero>", salvo);
+        }
 
-            BeltaroConsultarNfseEnvio porNumero = new BeltaroConsultarNfseEnvio();
-            porNumero.ConsultarNfseFaixaEnvio = new nfsetipos.ConsultarNfseFaixaEnvio();
-            porNumero.ConsultarNfseFaixaEnvio.Prestador = Prestador();
-            porNumero.ConsultarNfseFaixaEnvio.Faixa = new nfsetipos.ConsultarNfseFaixaEnvioFaixa();
-            porNumero.ConsultarNfseFaixaEnvio.Faixa.NumeroNfseInicial = numero;
-            plugin.BeltaroConsultarNfse(porNumero, fixture.Url, fixture.Certificado, ref resposta);
+        [Fact]
+        public void ConsultarNfseDevolveListaNfseComONumero()
+        {
+            string protocolo = Texto(Xml(Enviar(Lote(), fixture.Certificado)), "Protocolo");
+            string numero = Texto(ConsultarLote(protocolo), "Numero");
+
+            BeltaroConsultarNfseEnvio envio = new BeltaroConsultarNfseEnvio();
+            envio.ConsultarNfseFaixaEnvio = new nfsetipos.ConsultarNfseFaixaEnvio();
+            envio.ConsultarNfseFaixaEnvio.Prestador = Prestador();
+            envio.ConsultarNfseFaixaEnvio.Faixa = new nfsetipos.ConsultarNfseFaixaEnvioFaixa();
+            envio.ConsultarNfseFaixaEnvio.Faixa.NumeroNfseInicial = numero;
+            string resposta = null;
+            plugin.BeltaroConsultarNfse(envio, fixture.Url, fixture.Certificado, ref resposta);
 
             XmlDocument nfse = Xml(resposta);
             Assert.Equal("ConsultarNfseFaixaResposta", nfse.DocumentElement.LocalName);
             Assert.Equal("ListaNfse", nfse.DocumentElement.FirstChild.LocalName);
             Assert.Equal(numero, Texto(nfse, "Numero"));
+            Assert.Equal("1", Texto(nfse.GetElementsByTagName("IdentificacaoRps", "*")[0], "Numero"));
         }
 
         [Fact]
