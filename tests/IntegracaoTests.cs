@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using nfsecomum;
 using plugins;
 using Xunit;
+using static tests.PluginTests;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -55,19 +56,6 @@ namespace tests
         {
             using (FileStream arquivo = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "enviar.xml")))
                 return (BeltaroEnviarLoteRpsEnvio)new XmlSerializer(typeof(BeltaroEnviarLoteRpsEnvio)).Deserialize(arquivo);
-        }
-
-        private static XmlDocument Xml(string texto)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(texto);
-            return doc;
-        }
-
-        private static string Texto(XmlNode no, string tag, int i = 0)
-        {
-            XmlNodeList lista = no is XmlDocument ? ((XmlDocument)no).GetElementsByTagName(tag, "*") : ((XmlElement)no).GetElementsByTagName(tag, "*");
-            return lista[i].InnerText;
         }
 
         private string Enviar(BeltaroEnviarLoteRpsEnvio envio, X509Certificate2 certificado)

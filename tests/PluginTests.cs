@@ -20,16 +20,17 @@ namespace tests
             "<OptanteSimplesNacional>2</OptanteSimplesNacional>" +
             "</InfNfse></Nfse></CompNfse></ConsultarNfseRpsResposta>";
 
-        private static XmlDocument Xml(string texto)
+        internal static XmlDocument Xml(string texto)
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(texto);
             return doc;
         }
 
-        private static string Texto(XmlDocument doc, string tag, int i = 0)
+        internal static string Texto(XmlNode no, string tag, int i = 0)
         {
-            return doc.GetElementsByTagName(tag, "*")[i].InnerText;
+            XmlNodeList lista = no is XmlDocument ? ((XmlDocument)no).GetElementsByTagName(tag, "*") : ((XmlElement)no).GetElementsByTagName(tag, "*");
+            return lista[i].InnerText;
         }
 
         [Fact]
