@@ -150,6 +150,12 @@ namespace tests
             string salvo = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlPrefeitura", Cnpj, numero + ".xml"));
             Assert.Contains("http://www.abrasf.org.br/ABRASF/arquivos/nfse.xsd", salvo);
             Assert.Contains("<Numero>" + numero + "</Numero>", salvo);
+
+            // Uma consulta sem NFS-e não grava a resposta sobre o XML da nota anterior.
+            envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Numero = "999";
+            plugin.BeltaroConsultarNfseRps(envio, fixture.Url, fixture.Certificado, ref resposta);
+            Assert.NotEmpty(Xml(resposta).GetElementsByTagName("MensagemRetorno", "*"));
+            Assert.Equal(salvo, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlPrefeitura", Cnpj, numero + ".xml")));
         }
 
         [Fact]

@@ -100,6 +100,39 @@ namespace tests
         }
 
         [Fact]
+        public void ConversoresTipadosDescontamAsRetencoesDoValorLiquido()
+        {
+            plugin_salvador plugin = new plugin_salvador();
+
+            consultar_lote_rps_resposta.tcInfNfse lote = new consultar_lote_rps_resposta.tcInfNfse();
+            lote.Servico = new consultar_lote_rps_resposta.tcDadosServico();
+            lote.Servico.Valores = new consultar_lote_rps_resposta.tcValores
+            {
+                ValorServicos = 1000M, ValorPis = 6.5M, ValorPisSpecified = true, ValorCofins = 30M, ValorCofinsSpecified = true,
+                ValorInss = 11M, ValorInssSpecified = true, ValorIr = 15M, ValorIrSpecified = true, ValorCsll = 10M, ValorCsllSpecified = true
+            };
+            nfsetipos.ConsultarLoteRpsResposta rLote = plugin.ConverteConsultarLoteRpsResposta(
+                new consultar_lote_rps_resposta.ConsultarLoteRpsResposta { Item = new consultar_lote_rps_resposta.ConsultarLoteRpsResposta { Item = lote } }, "");
+            Assert.Equal(927.5M, ((nfsetipos.ConsultarLoteRpsRespostaListaNfse)rLote.Item).CompNfse[0].Nfse.InfNfse.ValoresNfse.ValorLiquidoNfse);
+
+            consultar_nfse_rps_resposta.tcInfNfse rps = new consultar_nfse_rps_resposta.tcInfNfse { Competencia = "202103" };
+            rps.Servico = new consultar_nfse_rps_resposta.tcDadosServico();
+            rps.Servico.Valores = new consultar_nfse_rps_resposta.tcValores { ValorServicos = 1000M, ValorPis = 6.5M, ValorPisSpecified = true, ValorIr = 15M, ValorIrSpecified = true };
+            nfsetipos.ConsultarNfseRpsResposta rRps = plugin.ConverteConsultarNfseRpsResposta(new consultar_nfse_rps_resposta.ConsultarNfseRpsResposta
+            {
+                Item = new consultar_nfse_rps_resposta.tcCompNfse { Nfse = new consultar_nfse_rps_resposta.tcNfse { InfNfse = rps } }
+            });
+            Assert.Equal(978.5M, ((nfsetipos.tcCompNfse)rRps.Item).Nfse.InfNfse.ValoresNfse.ValorLiquidoNfse);
+
+            consultar_nfse_resposta.tcInfNfse faixa = new consultar_nfse_resposta.tcInfNfse { Competencia = "202103" };
+            faixa.Servico = new consultar_nfse_resposta.tcDadosServico();
+            faixa.Servico.Valores = new consultar_nfse_resposta.tcValores { ValorServicos = 1000M, ValorCsll = 10M, ValorCsllSpecified = true, ValorCofins = 30M };
+            nfsetipos.ConsultarNfseFaixaResposta rFaixa = plugin.ConverteConsultarNfseResposta(
+                new consultar_nfse_resposta.ConsultarNfseResposta { Item = new consultar_nfse_resposta.ConsultarNfseResposta { Item = faixa } });
+            Assert.Equal(990M, ((nfsetipos.ConsultarNfseFaixaRespostaListaNfse)rFaixa.Item).CompNfse[0].Nfse.InfNfse.ValoresNfse.ValorLiquidoNfse);
+        }
+
+        [Fact]
         public void ConverteConsultarLoteRpsRespostaOrigSituacoes()
         {
             plugin_salvador plugin = new plugin_salvador();

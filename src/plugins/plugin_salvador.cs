@@ -320,6 +320,7 @@ namespace plugins
             // The raw city XML is kept before the namespace rewrite, and that raw copy is what
             // gets saved.
             gsXmlPrefeitura = result;
+            gsNumeroNota = "";
             // The city namespace is mapped to the ABRASF namespace expected by the host.
             result = result.Replace("xmlns=\"http://www.abrasf.org.br/ABRASF/arquivos/nfse.xsd\"", "xmlns=\"http://www.abrasf.org.br/nfse.xsd\"");
             Log.WriteLine("RESPOSTA\r\n" + result);
@@ -378,6 +379,7 @@ namespace plugins
 
             //GRAVAR XML PREFEITURA
             gsXmlPrefeitura = result;
+            gsNumeroNota = "";
 
             result = result.Replace("xmlns=\"http://www.abrasf.org.br/ABRASF/arquivos/nfse.xsd\"", "xmlns=\"http://www.abrasf.org.br/nfse.xsd\"");
 
@@ -435,6 +437,7 @@ namespace plugins
 
             //GRAVAR XML PREFEITURA
             gsXmlPrefeitura = result;
+            gsNumeroNota = "";
 
             result = result.Replace("xmlns=\"http://www.abrasf.org.br/ABRASF/arquivos/nfse.xsd\"", "xmlns=\"http://www.abrasf.org.br/nfse.xsd\"");
 
@@ -447,8 +450,8 @@ namespace plugins
         }
 
         /// <summary>
-        /// This static field is shared by every instance and call. It is set by ConverteConsulta
-        /// and MontaCompNfse, and it is tested before the city XML is saved.
+        /// This static field is shared by every instance and call. Each consulta clears it, it is
+        /// set by ConverteConsulta and MontaCompNfse, and it is tested before the city XML is saved.
         /// </summary>
         public static string gsNumeroNota = "";
 
@@ -1055,11 +1058,11 @@ namespace plugins
                 nfseDest.ValoresNfse.ValorIssSpecified = false;
                 nfseDest.ValoresNfse.ValorLiquidoNfse =
                     nfseOrig.Servico.Valores.ValorServicos
-                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? 0 : nfseOrig.Servico.Valores.ValorPis)
-                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? 0 : nfseOrig.Servico.Valores.ValorCofins)
-                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? 0 : nfseOrig.Servico.Valores.ValorInss)
-                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? 0 : nfseOrig.Servico.Valores.ValorIr)
-                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? 0 : nfseOrig.Servico.Valores.ValorCsll);
+                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? nfseOrig.Servico.Valores.ValorPis : 0)
+                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? nfseOrig.Servico.Valores.ValorCofins : 0)
+                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? nfseOrig.Servico.Valores.ValorInss : 0)
+                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? nfseOrig.Servico.Valores.ValorIr : 0)
+                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? nfseOrig.Servico.Valores.ValorCsll : 0);
             }
 
             nfseDest.ValorCreditoSpecified = false;
@@ -1252,11 +1255,11 @@ namespace plugins
                 nfseDest.ValoresNfse.ValorIssSpecified = false;
                 nfseDest.ValoresNfse.ValorLiquidoNfse =
                     nfseOrig.Servico.Valores.ValorServicos
-                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? 0 : nfseOrig.Servico.Valores.ValorPis)
-                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? 0 : nfseOrig.Servico.Valores.ValorCofins)
-                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? 0 : nfseOrig.Servico.Valores.ValorInss)
-                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? 0 : nfseOrig.Servico.Valores.ValorIr)
-                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? 0 : nfseOrig.Servico.Valores.ValorCsll);
+                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? nfseOrig.Servico.Valores.ValorPis : 0)
+                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? nfseOrig.Servico.Valores.ValorCofins : 0)
+                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? nfseOrig.Servico.Valores.ValorInss : 0)
+                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? nfseOrig.Servico.Valores.ValorIr : 0)
+                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? nfseOrig.Servico.Valores.ValorCsll : 0);
             }
 
             nfseDest.ValorCreditoSpecified = false;
@@ -1438,11 +1441,11 @@ namespace plugins
                 nfseDest.ValoresNfse.ValorIssSpecified = false;
                 nfseDest.ValoresNfse.ValorLiquidoNfse =
                     nfseOrig.Servico.Valores.ValorServicos
-                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? 0 : nfseOrig.Servico.Valores.ValorPis)
-                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? 0 : nfseOrig.Servico.Valores.ValorCofins)
-                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? 0 : nfseOrig.Servico.Valores.ValorInss)
-                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? 0 : nfseOrig.Servico.Valores.ValorIr)
-                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? 0 : nfseOrig.Servico.Valores.ValorCsll);
+                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? nfseOrig.Servico.Valores.ValorPis : 0)
+                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? nfseOrig.Servico.Valores.ValorCofins : 0)
+                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? nfseOrig.Servico.Valores.ValorInss : 0)
+                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? nfseOrig.Servico.Valores.ValorIr : 0)
+                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? nfseOrig.Servico.Valores.ValorCsll : 0);
             }
 
             nfseDest.ValorCreditoSpecified = false;
@@ -1790,8 +1793,8 @@ namespace plugins
                 lsNumeroNota = resultNumeroNota[0].InnerText;
 
             // This is the static field shared by all instances and calls. The consulta methods
-            // check it afterwards to decide whether to save the city XML, so a value left by an
-            // earlier call still counts.
+            // clear it before converting and check it afterwards to decide whether to save the
+            // city XML.
             gsNumeroNota = lsNumeroNota;
             //Correção do padrão de retorno da data de emissão da NFS-e - Data Emissao da NFS-e timestamp
             if (lsDataEmissao.Length < 12) lsDataEmissao = lsDataEmissao + "T00:00:00";
