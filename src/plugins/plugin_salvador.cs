@@ -68,8 +68,8 @@ namespace plugins
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3;
 
             Stream st = new MemoryStream(512000);
-            System.Xml.Serialization.XmlSerializer xxx = new System.Xml.Serialization.XmlSerializer(typeof(enviar_lote_rps_envio.EnviarLoteRpsEnvio));
-            xxx.Serialize(st, enc);
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(enviar_lote_rps_envio.EnviarLoteRpsEnvio));
+            serializador.Serialize(st, enc);
 
             st.Seek(0, SeekOrigin.Begin);
             Byte[] bt = new Byte[st.Length];
@@ -284,8 +284,8 @@ namespace plugins
             consultar_lote_rps_envio.ConsultarLoteRpsEnvio enc = ConverteConsultarLoteRpsEnvio(envio.ConsultarLoteRpsEnvio);
 
             Stream st = new MemoryStream(512000);
-            System.Xml.Serialization.XmlSerializer xxx = new System.Xml.Serialization.XmlSerializer(typeof(consultar_lote_rps_envio.ConsultarLoteRpsEnvio));
-            xxx.Serialize(st, enc);
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(consultar_lote_rps_envio.ConsultarLoteRpsEnvio));
+            serializador.Serialize(st, enc);
             st.Seek(0, SeekOrigin.Begin);
             Byte[] bt = new Byte[st.Length];
             st.Read(bt, 0, (int)st.Length);
@@ -302,10 +302,10 @@ namespace plugins
             docx.LoadXml(xmls);
 
             /* Invocar webservice e obter resposta */
-            ConsultaLoteRPS _consultaaloteWsr = new ConsultaLoteRPS();
-            _consultaaloteWsr.Url = url + "consultaloterps/ConsultaLoteRPS.svc";
+            ConsultaLoteRPS _consultaloteWsr = new ConsultaLoteRPS();
+            _consultaloteWsr.Url = url + "consultaloterps/ConsultaLoteRPS.svc";
 
-            Log.WriteLine("URL:" + _consultaaloteWsr.Url);
+            Log.WriteLine("URL:" + _consultaloteWsr.Url);
 
             ServicePointManager.Expect100Continue = false;
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;           
@@ -313,10 +313,10 @@ namespace plugins
             /* Invocar webservice e obter resposta */
             if (url.StartsWith("https"))
             {
-                _consultaaloteWsr.ClientCertificates.Add(certificado);
+                _consultaloteWsr.ClientCertificates.Add(certificado);
             }
 
-            String result = _consultaaloteWsr.ConsultarLoteRPS(xmls);
+            String result = _consultaloteWsr.ConsultarLoteRPS(xmls);
             // The raw city XML is kept before the namespace rewrite, and that raw copy is what
             // gets saved.
             gsXmlPrefeitura = result;
@@ -343,8 +343,8 @@ namespace plugins
             consultar_nfse_rps_envio.ConsultarNfseRpsEnvio enc = ConverteConsultarNfseRpsEnvio(envio.ConsultarNfseRpsEnvio);
 
             Stream st = new MemoryStream(512000);
-            System.Xml.Serialization.XmlSerializer xxx = new System.Xml.Serialization.XmlSerializer(typeof(consultar_nfse_rps_envio.ConsultarNfseRpsEnvio));
-            xxx.Serialize(st, enc);
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(consultar_nfse_rps_envio.ConsultarNfseRpsEnvio));
+            serializador.Serialize(st, enc);
 
             st.Seek(0, SeekOrigin.Begin);
             Byte[] bt = new Byte[st.Length];
@@ -361,8 +361,8 @@ namespace plugins
             docx.LoadXml(xmls);
 
             /* Invocar webservice e obter resposta */
-            ConsultaNfseRPS _consultaanserpWsr = new ConsultaNfseRPS();
-            _consultaanserpWsr.Url = url + "/consultanfserps/ConsultaNfseRPS.svc";
+            ConsultaNfseRPS _consultanfserpsWsr = new ConsultaNfseRPS();
+            _consultanfserpsWsr.Url = url + "/consultanfserps/ConsultaNfseRPS.svc";
 
             ServicePointManager.Expect100Continue = false;
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;     
@@ -370,10 +370,10 @@ namespace plugins
             /* Invocar webservice e obter resposta */
             if (url.StartsWith("https"))
             {
-                _consultaanserpWsr.ClientCertificates.Add(certificado);
+                _consultanfserpsWsr.ClientCertificates.Add(certificado);
             }
 
-            String result = _consultaanserpWsr.ConsultarNfseRPS(xmls);
+            String result = _consultanfserpsWsr.ConsultarNfseRPS(xmls);
 
             Log.WriteLine("RESPOSTA\r\n" + result);
 
@@ -400,8 +400,8 @@ namespace plugins
             consultar_nfse_envio.ConsultarNfseEnvio enc = ConverteConsultarNfseEnvio(envio.ConsultarNfseFaixaEnvio);
 
             Stream st = new MemoryStream(512000);
-            System.Xml.Serialization.XmlSerializer xxx = new System.Xml.Serialization.XmlSerializer(typeof(consultar_nfse_envio.ConsultarNfseEnvio));
-            xxx.Serialize(st, enc);
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(consultar_nfse_envio.ConsultarNfseEnvio));
+            serializador.Serialize(st, enc);
 
             st.Seek(0, SeekOrigin.Begin);
             Byte[] bt = new Byte[st.Length];
@@ -418,8 +418,8 @@ namespace plugins
             docx.LoadXml(xmls);
 
             /* Invocar webservice e obter resposta */
-            ConsultaNfse _consultanseWsr = new ConsultaNfse();
-            _consultanseWsr.Url = url + "/consultanfse/ConsultaNfse.svc";
+            ConsultaNfse _consultanfseWsr = new ConsultaNfse();
+            _consultanfseWsr.Url = url + "/consultanfse/ConsultaNfse.svc";
 
             ServicePointManager.Expect100Continue = false;
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;           
@@ -427,10 +427,10 @@ namespace plugins
             /* Invocar webservice e obter resposta */
             if (url.StartsWith("https"))
             {
-                _consultanseWsr.ClientCertificates.Add(certificado);
+                _consultanfseWsr.ClientCertificates.Add(certificado);
             }
 
-            String result = _consultanseWsr.ConsultarNfse(xmls);
+            String result = _consultanfseWsr.ConsultarNfse(xmls);
             
 
             Log.WriteLine("RESPOSTA\r\n" + result);
