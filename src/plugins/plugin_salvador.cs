@@ -817,13 +817,13 @@ namespace plugins
                 nfsetipos.tcCompNfse[] vetor = new nfsetipos.tcCompNfse[1];
                 vetor[0] = new nfsetipos.tcCompNfse();
 
-                consultar_lote_rps_resposta.ConsultarLoteRpsResposta orccc = (consultar_lote_rps_resposta.ConsultarLoteRpsResposta)orig.Item;
+                consultar_lote_rps_resposta.ConsultarLoteRpsResposta orResposta = (consultar_lote_rps_resposta.ConsultarLoteRpsResposta)orig.Item;
 
                 vetor[0].Nfse = new nfsetipos.tcNfse();
                 vetor[0].Nfse.versao = "2.00";
                 vetor[0].Nfse.InfNfse = new nfsetipos.tcInfNfse();
 
-                consultar_lote_rps_resposta.tcInfNfse orinfnfse = (consultar_lote_rps_resposta.tcInfNfse)orccc.Item;
+                consultar_lote_rps_resposta.tcInfNfse orinfnfse = (consultar_lote_rps_resposta.tcInfNfse)orResposta.Item;
                 nfsetipos.tcInfNfse infnfse = vetor[0].Nfse.InfNfse;
 
                 ConverteNfse(orinfnfse, infnfse);
@@ -861,16 +861,16 @@ namespace plugins
 
             if (orig.Item.GetType() == typeof(consultar_nfse_rps_resposta.tcCompNfse))
             {
-                nfsetipos.tcCompNfse x = new nfsetipos.tcCompNfse();
-                x.Nfse = new nfsetipos.tcNfse();
-                x.Nfse.InfNfse = new nfsetipos.tcInfNfse();
+                nfsetipos.tcCompNfse compNfse = new nfsetipos.tcCompNfse();
+                compNfse.Nfse = new nfsetipos.tcNfse();
+                compNfse.Nfse.InfNfse = new nfsetipos.tcInfNfse();
 
                 consultar_nfse_rps_resposta.tcInfNfse orinfnfse = ((consultar_nfse_rps_resposta.tcCompNfse)orig.Item).Nfse.InfNfse;
-                nfsetipos.tcInfNfse infnfse = x.Nfse.InfNfse;
+                nfsetipos.tcInfNfse infnfse = compNfse.Nfse.InfNfse;
 
                 ConverteNfseCrpr(orinfnfse, infnfse);
 
-                dest.Item = x;
+                dest.Item = compNfse;
             }
 
             return dest;
@@ -918,13 +918,13 @@ namespace plugins
                 nfsetipos.tcCompNfse[] vetor = new nfsetipos.tcCompNfse[1];
                 vetor[0] = new nfsetipos.tcCompNfse();
 
-                consultar_nfse_resposta.ConsultarNfseResposta orccc = (consultar_nfse_resposta.ConsultarNfseResposta)orig.Item;
+                consultar_nfse_resposta.ConsultarNfseResposta orResposta = (consultar_nfse_resposta.ConsultarNfseResposta)orig.Item;
 
                 vetor[0].Nfse = new nfsetipos.tcNfse();
                 vetor[0].Nfse.versao = "2.00";
                 vetor[0].Nfse.InfNfse = new nfsetipos.tcInfNfse();
 
-                consultar_nfse_resposta.tcInfNfse orinfnfse = (consultar_nfse_resposta.tcInfNfse)orccc.Item;
+                consultar_nfse_resposta.tcInfNfse orinfnfse = (consultar_nfse_resposta.tcInfNfse)orResposta.Item;
                 nfsetipos.tcInfNfse infnfse = vetor[0].Nfse.InfNfse;
 
                 ConverteNfseCnfr(orinfnfse, infnfse);
@@ -1619,17 +1619,17 @@ namespace plugins
 
             string respostaConvertida;
             XmlDocument resultDoc = new XmlDocument();
-            XmlNodeList resultCompNfseaux = null, resultMensagensa = null;
+            XmlNodeList resultCompNfse = null, resultMensagens = null;
             XmlNodeList resultNumeroNota = null;
             try
             {
                 resultDoc.LoadXml(resp);
-                resultCompNfseaux = resultDoc.GetElementsByTagName("CompNfse", "*");
-                resultMensagensa = resultDoc.GetElementsByTagName("MensagemRetorno", "*");
+                resultCompNfse = resultDoc.GetElementsByTagName("CompNfse", "*");
+                resultMensagens = resultDoc.GetElementsByTagName("MensagemRetorno", "*");
 
                 // A CompNfse anywhere in the reply counts as success. Otherwise the
                 // MensagemRetorno elements are converted, and with none the list is empty.
-                if (resultCompNfseaux != null && resultCompNfseaux.Count > 0)
+                if (resultCompNfse != null && resultCompNfse.Count > 0)
                 {
                     resultNumeroNota = resultDoc.GetElementsByTagName("Numero", "*");
                     if (resultNumeroNota != null && resultNumeroNota.Count > 0)
@@ -1655,7 +1655,7 @@ namespace plugins
                 {
                     resp = "";
 
-                    foreach (System.Xml.XmlNode resultMensagem in resultMensagensa)
+                    foreach (System.Xml.XmlNode resultMensagem in resultMensagens)
                     {
                         resp = resp + "<MensagemRetorno>" + "<Codigo>" + resultMensagem.ChildNodes.Item(0).InnerText + "</Codigo>" + "<Mensagem>" + resultMensagem.ChildNodes.Item(1).InnerText + "</Mensagem>";
                         resp = resp + "<Correcao>" + resultMensagem.ChildNodes.Item(2).InnerText + "</Correcao>" + "</MensagemRetorno>";
