@@ -29,8 +29,6 @@ namespace plugins
 {
     public class plugin_salvador : IPluginSolucao
     {
-        private string protocolo;
-
         private const string VERSAONOVA = "8";
         private const string VERSAO = "v8 08/02/2021";
         private const string NAMESPACE = "http://tempuri.org/";
@@ -129,7 +127,7 @@ namespace plugins
             XmlNodeList resultNumeroProtocolo = null;
             XmlNodeList resultNumeroLote = null;
             XmlNodeList resultDataRetorno = null;
-            XmlNodeList resultMensagens = null, resultMensagensCodigo = null, resultMensagensMensagem = null;
+            XmlNodeList resultMensagens = null;
 
             try
             {
@@ -140,8 +138,6 @@ namespace plugins
                 resultNumeroLote = resultDoc.GetElementsByTagName("NumeroLote", "*");
                 resultDataRetorno = resultDoc.GetElementsByTagName("DataRecebimento", "*");
                 resultMensagens = resultDoc.GetElementsByTagName("MensagemRetorno", "*");
-                resultMensagensCodigo = resultDoc.GetElementsByTagName("Codigo", "*");
-                resultMensagensMensagem = resultDoc.GetElementsByTagName("Mensagem", "*");
 
                 if (resultNumeroProtocolo != null && resultNumeroProtocolo.Count > 0)
                 {
@@ -1102,7 +1098,6 @@ namespace plugins
                 infdecserv.Rps.IdentificacaoRps.Tipo = nfseOrig.IdentificacaoRps.Tipo;
             }
 
-            string dia = nfseOrig.DataEmissaoRps.ToString("dd/MM/yyyy");
             System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
             // The formatting round trip drops the time of day, so 2021-03-25 14:05 becomes
             // 2021-03-25 00:00.
@@ -1765,7 +1760,6 @@ namespace plugins
             // element written with a prefix, such as "ns:IdentificacaoRps", would not be found
             // here, and the index [0] below would throw.
             System.Xml.XmlNodeList resultIdentRPS = resultCompNfse.GetElementsByTagName("IdentificacaoRps");
-            System.Xml.XmlNodeList resultCPF = resultCompNfse.GetElementsByTagName("DeclaracaoPrestacaoServico");
             System.Xml.XmlNodeList resultDataEmissao = resultCompNfse.GetElementsByTagName("DataEmissao");       
             System.Xml.XmlNodeList resultOptanteSimplesNacional = resultCompNfse.GetElementsByTagName("OptanteSimplesNacional", "*");
             
