@@ -262,12 +262,6 @@ namespace plugins
                     if (oLoteFoiProcessado)
                         resposta = Rotinas.LoteNaoProcessado();
                 }
-                else
-                {
-                    // Chama consulta Loterps
-                    BeltaroConsultarLoteRps(envios, url, certificado, ref resposta);
-                    // Se deu errado ele já grava a msg no resposta.
-                }
             }
         }
 
